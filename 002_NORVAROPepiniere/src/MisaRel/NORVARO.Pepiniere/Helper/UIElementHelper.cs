@@ -1,0 +1,31 @@
+using System.IO;
+using System.Windows;
+using System.Windows.Markup;
+using System.Xml;
+
+namespace NORVARO.Pepiniere.Helper
+{
+    public static class UiElementExtention
+    {
+        public static UIElement Clone(this UIElement el)
+        {
+            string serializedXML = Serialize(el);
+            return DeserializeUIElement(serializedXML);
+        }
+
+        static UIElement DeserializeUIElement(this string str)
+        {
+            using (StringReader sr = new StringReader(str))
+            using (XmlReader xmlReader = XmlReader.Create(sr))
+            {
+                UIElement res = (UIElement)XamlReader.Load(xmlReader);
+                return res;
+            }
+        }
+
+        public static string Serialize(this UIElement el)
+        {
+            return XamlWriter.Save(el);
+        }
+    }
+}
