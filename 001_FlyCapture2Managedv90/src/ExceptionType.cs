@@ -48,6 +48,40 @@ namespace FlyCapture2Managed
         public FC2Exception() { }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="FC2Exception"/> class
+        /// with a copy of a native error, named in its message.
+        /// </summary>
+        /// <param name="error">The native error.</param>
+        internal unsafe FC2Exception(FlyCapture2.Error* error) : base("FlyCapture2 error: " + Translate.translate(Methods.GetErrorType(error)))
+        {
+            m_pError = (FlyCapture2.Error*)Marshal.AllocHGlobal(sizeof(FlyCapture2.Error));
+            FlyCapture2.Error.CopyFrom(m_pError, error);
+        }
+
+        /// <summary>
+        /// Throws the native error when the native call answered one.
+        /// </summary>
+        /// <param name="error">The native error.</param>
+        internal static unsafe void ThrowIfFailed(FlyCapture2.Error error)
+        {
+            if (Methods.GetErrorType(&error) != FlyCapture2.ErrorType.Ok)
+                throw new FC2Exception(&error);
+        }
+
+        /// <summary>
+        /// Releases the copy of the native error.
+        /// </summary>
+        private unsafe void DisposeSharedPointer()
+        {
+            if (m_pError != null)
+            {
+                FlyCapture2.Error.Destruct(m_pError);
+                Marshal.FreeHGlobal((IntPtr)m_pError);
+                m_pError = null;
+            }
+        }
+
+        /// <summary>
         /// Implementation of the Dispose Pattern.
         /// </summary>
         /// <param name="bDisposing">

@@ -235,7 +235,7 @@ namespace FlyCapture2Managed
 
         internal static unsafe void ToMgd(FlyCapture2.TIFFOption* pNative, TiffOption mgd)
         {
-            mgd.compression = translate((FlyCapture2.TIFFOption.CompressionMethod)*(int*)pNative);
+            mgd.compression = translate((FlyCapture2.TIFFOption.CompressionMethod)(*(int*)pNative));
         }
 
         internal static unsafe void ToMgd(FlyCapture2.PGMOption* pNative, PgmOption mgd)
@@ -282,6 +282,12 @@ namespace FlyCapture2Managed
         internal static unsafe void ToNative(PpmOption mgd, FlyCapture2.PPMOption* pNative)
         {
             *(bool*)pNative = mgd.binaryFile;
+        }
+
+        internal static unsafe void ToNative(CameraProperty mgd, FlyCapture2.Property* pNative)
+        {
+            *(int*)pNative = (int)translate(mgd.type);
+            *((uint*)pNative + 1) = mgd.value;
         }
         #endregion
 

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace FlyCapture2Managed
 {
@@ -8,6 +9,15 @@ namespace FlyCapture2Managed
     public partial class ManagedAVIRecorder : IDisposable
     {
         private unsafe FlyCapture2.AVIRecorder* m_pAVIRecorder = null;
+
+        private unsafe void Destroy()
+        {
+            if (m_pAVIRecorder != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)m_pAVIRecorder);
+                m_pAVIRecorder = null;
+            }
+        }
 
         /// <summary>
         /// The virtual dispose method.

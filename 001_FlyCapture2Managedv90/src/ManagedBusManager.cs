@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 namespace FlyCapture2Managed
 {
@@ -11,6 +12,20 @@ namespace FlyCapture2Managed
         private unsafe FlyCapture2.BusManager* m_pBusMgr = null;
         private EnumCallback m_hCallbackDelegate;
         private List<EnumCallback> m_callbackDelegates;
+
+        private void Destroy()
+        {
+            ReleaseUnmanaged();
+        }
+
+        private unsafe void ReleaseUnmanaged()
+        {
+            if (m_pBusMgr != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)m_pBusMgr);
+                m_pBusMgr = null;
+            }
+        }
 
         /// <summary>
         /// The virtual dispose method.

@@ -82,6 +82,40 @@ namespace FlyCapture2Managed
         }
 
         /// <summary>
+        /// Set a camera property.
+        /// </summary>
+        /// <param name="camProperty">Property to set.</param>
+        /// <param name="broadcast">Whether the action should be broadcast.</param>
+        public virtual void SetProperty(CameraProperty camProperty, bool broadcast)
+        {
+            FlyCapture2.Property property;
+            Translate.ToNative(camProperty, &property);
+            FC2Exception.ThrowIfFailed(Methods.SetProperty(m_pNativeCamBase, &property, broadcast));
+        }
+
+        /// <summary>
+        /// Set the direction for the GPIO pin.
+        /// </summary>
+        /// <param name="pin">GPIO pin number.</param>
+        /// <param name="direction">0 = input. 1 = output.</param>
+        /// <param name="broadcast">Whether the action should be broadcast.</param>
+        public virtual void SetGPIOPinDirection(uint pin, uint direction, bool broadcast)
+        {
+            FC2Exception.ThrowIfFailed(Methods.SetGPIOPinDirection(m_pNativeCamBase, pin, direction, broadcast));
+        }
+
+        /// <summary>
+        /// Write a value to a camera register.
+        /// </summary>
+        /// <param name="address">Register address.</param>
+        /// <param name="value">Value to write.</param>
+        /// <param name="broadcast">Whether the action should be broadcast.</param>
+        public virtual void WriteRegister(uint address, uint value, bool broadcast)
+        {
+            FC2Exception.ThrowIfFailed(Methods.WriteRegister(m_pNativeCamBase, address, value, broadcast));
+        }
+
+        /// <summary>
         /// Get a camera register value as a string
         /// </summary>
         /// <param name="registerVal">Register value.</param>

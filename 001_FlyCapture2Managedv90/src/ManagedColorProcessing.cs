@@ -66,6 +66,63 @@ namespace FlyCapture2Managed
             GetMean(channel, ref mean);
             GetHistogram(channel, histogram);
         }
+
+        /// <summary>
+        /// Gets the range of the channel.
+        /// </summary>
+        /// <param name="channel">The statistics channel.</param>
+        /// <param name="rangeMin">Returns the minimum range of the <paramref name="channel"/>.</param>
+        /// <param name="rangeMax">Returns the maximum range of the <paramref name="channel"/>.</param>
+        /// <exception cref="FC2Exception">Thrown if receives unrecoverable errors from the Native Library.</exception>
+        public unsafe void GetRange(StatisticsChannel channel, ref uint rangeMin, ref uint rangeMax)
+        {
+            FC2Exception.ThrowIfFailed(Methods.GetRange(m_pImageStats, Translate.translate(channel), out rangeMin, out rangeMax));
+        }
+
+        /// <summary>
+        /// Gets the range of the pixel values of the channel.
+        /// </summary>
+        /// <param name="channel">The statistics channel.</param>
+        /// <param name="pixelValueMin">Returns the minimum pixel value.</param>
+        /// <param name="pixelValueMax">Returns the maximum pixel value.</param>
+        /// <exception cref="FC2Exception">Thrown if receives unrecoverable errors from the Native Library.</exception>
+        public unsafe void GetPixelValueRange(StatisticsChannel channel, ref uint pixelValueMin, ref uint pixelValueMax)
+        {
+            FC2Exception.ThrowIfFailed(Methods.GetPixelValueRange(m_pImageStats, Translate.translate(channel), out pixelValueMin, out pixelValueMax));
+        }
+
+        /// <summary>
+        /// Gets the number of distinct pixel values of the channel.
+        /// </summary>
+        /// <param name="channel">The statistics channel.</param>
+        /// <param name="numPixelValues">Returns the number of distinct pixel values.</param>
+        /// <exception cref="FC2Exception">Thrown if receives unrecoverable errors from the Native Library.</exception>
+        public unsafe void GetNumPixelValues(StatisticsChannel channel, ref uint numPixelValues)
+        {
+            FC2Exception.ThrowIfFailed(Methods.GetNumPixelValues(m_pImageStats, Translate.translate(channel), out numPixelValues));
+        }
+
+        /// <summary>
+        /// Gets the mean of the channel.
+        /// </summary>
+        /// <param name="channel">The statistics channel.</param>
+        /// <param name="mean">Returns the mean of the <paramref name="channel"/>.</param>
+        /// <exception cref="FC2Exception">Thrown if receives unrecoverable errors from the Native Library.</exception>
+        public unsafe void GetMean(StatisticsChannel channel, ref float mean)
+        {
+            FC2Exception.ThrowIfFailed(Methods.GetMean(m_pImageStats, Translate.translate(channel), out mean));
+        }
+
+        /// <summary>
+        /// Gets the histogram of the channel.
+        /// </summary>
+        /// <param name="channel">The statistics channel.</param>
+        /// <param name="histogram">Returns the histogram data in this container.</param>
+        /// <exception cref="FC2Exception">Thrown if receives unrecoverable errors from the Native Library.</exception>
+        public unsafe void GetHistogram(StatisticsChannel channel, int[] histogram)
+        {
+            FC2Exception.ThrowIfFailed(Methods.GetHistogram(m_pImageStats, Translate.translate(channel), histogram));
+        }
         /// <summary>
         /// Gets unsafe pointer of ImageStatistics to interop with lower level
         /// components that work with the FlyCapture2 Native Library.
@@ -76,6 +133,26 @@ namespace FlyCapture2Managed
         internal unsafe ImageStatistics* GetNativeImageStatistics()
         {
             return m_pImageStats;
+        }
+
+        /// <summary>
+        /// Releases the managed and unmanaged resources.
+        /// </summary>
+        private void ExplicitDispose()
+        {
+            FinalDispose();
+        }
+
+        /// <summary>
+        /// Releases the native image statistics.
+        /// </summary>
+        private unsafe void FinalDispose()
+        {
+            if (m_pImageStats != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)m_pImageStats);
+                m_pImageStats = null;
+            }
         }
 
         #region 'IDisposable' Members.
@@ -203,6 +280,31 @@ namespace FlyCapture2Managed
         internal unsafe Image* GetNativeImage()
         {
             return m_pImage;
+        }
+
+        /// <summary>
+        /// Releases the managed and unmanaged resources.
+        /// </summary>
+        private void ExplicitDispose()
+        {
+            if (m_bitmap != null)
+            {
+                m_bitmap.Dispose();
+                m_bitmap = null;
+            }
+            FinalDispose();
+        }
+
+        /// <summary>
+        /// Releases the native image.
+        /// </summary>
+        private unsafe void FinalDispose()
+        {
+            if (m_pImage != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)m_pImage);
+                m_pImage = null;
+            }
         }
 
         #region 'IDisposable' Members.

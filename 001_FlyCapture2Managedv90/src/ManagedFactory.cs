@@ -705,4 +705,55 @@ namespace FlyCapture2Managed
         public int bitrate { get; set; }
         #endregion
     }
+
+    /// <summary>
+    /// Supports operations on objects of type <see cref="ConfigROM"/>,
+    /// the managed wrapper object for ConfigROM.
+    /// </summary>
+    public class ConfigROM
+    {
+    }
+
+    /// <summary>
+    /// Supports operations on objects of type <see cref="ManagedMELREMEXGuid"/>,
+    /// the managed wrapper object for MELREMEXGuid.
+    /// </summary>
+    public class ManagedMELREMEXGuid
+    {
+    }
+
+    /// <summary>
+    /// Supports operations on objects of type <see cref="GigEConfig"/>,
+    /// the managed wrapper object for GigEConfig.
+    /// </summary>
+    public class GigEConfig
+    {
+        #region 'Public' Members.
+        /// <summary>
+        /// Gets and sets whether packet resend is enabled.
+        /// </summary>
+        public bool enablePacketResend { get; set; }
+        #endregion
+    }
+
+    /// <summary>
+    /// Supports operations on objects of type <see cref="CameraProperty"/>,
+    /// the managed wrapper object for Property.
+    /// </summary>
+    /// 
+    /// <seealso cref="ManagedCameraBase.SetProperty(CameraProperty, bool)"/>
+    public class CameraProperty
+    {
+        #region 'Public' Members.
+        /// <summary>
+        /// Gets and sets the property type.
+        /// </summary>
+        public PropertyType type { get; set; }
+
+        /// <summary>
+        /// Gets and sets the property value.
+        /// </summary>
+        public uint value { get; set; }
+        #endregion
+    }
 }

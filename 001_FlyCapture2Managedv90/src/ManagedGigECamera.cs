@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using FlyCapture2;
 
 namespace FlyCapture2Managed
@@ -38,6 +39,31 @@ namespace FlyCapture2Managed
         public void WriteGVCPRegister(uint address, uint value)
         {
             WriteGVCPRegister(address, value, false);
+        }
+
+        /// <summary>
+        /// Write a value to a GigE GVCP register on the camera.
+        /// </summary>
+        /// <param name="address">GVCP register address.</param>
+        /// <param name="value">Value to write.</param>
+        /// <param name="broadcast">Whether the action should be broadcast.</param>
+        public void WriteGVCPRegister(uint address, uint value, bool broadcast)
+        {
+            FC2Exception.ThrowIfFailed(Methods.WriteGVCPRegister((FlyCapture2.GigECamera*)m_pNativeCamBase, address, value, broadcast));
+        }
+
+        private void Destroy()
+        {
+            ReleaseUnmanaged();
+        }
+
+        private void ReleaseUnmanaged()
+        {
+            if (m_isLocal && m_pNativeCamBase != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)m_pNativeCamBase);
+            }
+            m_pNativeCamBase = null;
         }
 
         /// <summary>

@@ -190,7 +190,7 @@ namespace FlyCapture2 {
     [Microsoft.VisualC.DebugInfoInPDB]
     [Microsoft.VisualC.MiscellaneousBits(64)]
     [System.Runtime.CompilerServices.NativeCppClass]
-    internal struct ImageStatistics {
+    internal partial struct ImageStatistics {
         private long data;
     }
 
@@ -304,7 +304,7 @@ namespace FlyCapture2 {
     [Microsoft.VisualC.DebugInfoInPDB]
     [System.Runtime.CompilerServices.NativeCppClass]
     [Microsoft.VisualC.MiscellaneousBits(65)]
-    internal struct TIFFOption {
+    internal partial struct TIFFOption {
         private int data;
     }
 
@@ -320,7 +320,7 @@ namespace FlyCapture2 {
     [Microsoft.VisualC.DebugInfoInPDB]
     [Microsoft.VisualC.MiscellaneousBits(64)]
     [System.Runtime.CompilerServices.NativeCppClass]
-    internal struct TopologyNode {
+    internal partial struct TopologyNode {
         private long data;
     }
 
