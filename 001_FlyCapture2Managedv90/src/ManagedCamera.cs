@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using FlyCapture2;
 
 namespace FlyCapture2Managed
@@ -29,20 +28,6 @@ namespace FlyCapture2Managed
                     base.Dispose(true);
                 }
             }            
-        }
-
-        private void Destroy()
-        {
-            ReleaseUnmanaged();
-        }
-
-        private void ReleaseUnmanaged()
-        {
-            if (m_isLocal && m_pNativeCamBase != null)
-            {
-                Marshal.FreeHGlobal((IntPtr)m_pNativeCamBase);
-            }
-            m_pNativeCamBase = null;
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using FlyCapture2;
 
 namespace FlyCapture2Managed
@@ -29,8 +30,21 @@ namespace FlyCapture2Managed
         /// </summary>
         protected ImageCallbackDelegate m_internalDelegate;
 
-        private void Destroy()
+        protected void Destroy()
         {
+            ReleaseUnmanaged();
+        }
+
+        /// <summary>
+        /// Releases the native camera when it is ours, and lets it go.
+        /// </summary>
+        protected void ReleaseUnmanaged()
+        {
+            if (m_isLocal && m_pNativeCamBase != null)
+            {
+                Marshal.FreeHGlobal((IntPtr)m_pNativeCamBase);
+            }
+            m_pNativeCamBase = null;
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using FlyCapture2;
 
 namespace FlyCapture2Managed
@@ -50,20 +49,6 @@ namespace FlyCapture2Managed
         public void WriteGVCPRegister(uint address, uint value, bool broadcast)
         {
             FC2Exception.ThrowIfFailed(Methods.WriteGVCPRegister((FlyCapture2.GigECamera*)m_pNativeCamBase, address, value, broadcast));
-        }
-
-        private void Destroy()
-        {
-            ReleaseUnmanaged();
-        }
-
-        private void ReleaseUnmanaged()
-        {
-            if (m_isLocal && m_pNativeCamBase != null)
-            {
-                Marshal.FreeHGlobal((IntPtr)m_pNativeCamBase);
-            }
-            m_pNativeCamBase = null;
         }
 
         /// <summary>

@@ -19,12 +19,9 @@ namespace FlyCapture2
 
         internal static SimulatedCamera For(void* camera)
         {
-            lock (cameras)
-            {
-                if (!cameras.TryGetValue((IntPtr)camera, out var simulated))
-                    cameras[(IntPtr)camera] = simulated = new SimulatedCamera();
-                return simulated;
-            }
+            if (!cameras.TryGetValue((IntPtr)camera, out var simulated))
+                cameras[(IntPtr)camera] = simulated = new SimulatedCamera();
+            return simulated;
         }
 
         /// <summary>
