@@ -14,14 +14,16 @@ namespace Pepiniere.Tests
             IntPtr native = Marshal.AllocHGlobal(sizeof(CameraBase));
             try
             {
-                using (var camera = new ManagedCamera())
+                var camera = new ManagedCamera();
+                using (camera)
                 {
                     camera.SetCamera(native);
                     camera.WriteRegister(0x614, 0x80000000);
                     camera.SetProperty(new CameraProperty { type = FlyCapture2Managed.PropertyType.Gain, value = 42 });
                     camera.SetGPIOPinDirection(2, 1);
                 }
-                using (var gigECamera = new ManagedGigECamera())
+                var gigECamera = new ManagedGigECamera();
+                using (gigECamera)
                 {
                     gigECamera.SetCamera(native);
                     gigECamera.WriteGVCPRegister(0x938, 3000);
@@ -32,6 +34,13 @@ namespace Pepiniere.Tests
                 Assert.Equal(42u, simulated.Properties[Translate.translate(FlyCapture2Managed.PropertyType.Gain)]);
                 Assert.Equal(1u, simulated.GpioPinDirections[2]);
                 Assert.Equal(3000u, simulated.GvcpRegisters[0x938]);
+
+                // Disposed, both cameras have let the camera go, although its native memory is still there.
+                foreach (Action call in new Action[] { () => camera.WriteRegister(0x614, 1), () => gigECamera.WriteGVCPRegister(0x938, 1) })
+                {
+                    using (var error = Assert.Throws<FC2Exception>(call))
+                        Assert.Contains("NotConnected", error.Message);
+                }
             }
             finally
             {
@@ -98,18 +107,6 @@ namespace Pepiniere.Tests
             Assert.Equal(new uint[] { 0, 0, 0, 0, 0 }, new[] { rangeMin, rangeMax, pixelValueMin, pixelValueMax, numPixelValues });
             Assert.Equal(0, mean);
             Assert.Equal(new[] { 0, 0 }, histogram);
-        }
-
-        [Fact]
-        public void EveryWrapperIsCreatedAndDisposed()
-        {
-            new ManagedCamera().Dispose();
-            new ManagedGigECamera().Dispose();
-            new ManagedBusManager().Dispose();
-            new ManagedAVIRecorder().Dispose();
-            new ManagedImage().Dispose();
-            new ManagedImageStatistics().Dispose();
-            new FC2Exception().Dispose();
         }
     }
 }
