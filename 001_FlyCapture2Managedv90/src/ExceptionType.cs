@@ -90,10 +90,15 @@ namespace FlyCapture2Managed
         /// </param>
         protected virtual void Dispose([MarshalAs(UnmanagedType.I1)]bool bDisposing)
         {
-            if (bDisposing == true)
-            {
-                DisposeSharedPointer();
-            }
+            DisposeSharedPointer();
+        }
+
+        /// <summary>
+        /// Releases the copy of the native error of an exception that was not disposed.
+        /// </summary>
+        ~FC2Exception()
+        {
+            Dispose(false);
         }
 
         /// <summary>

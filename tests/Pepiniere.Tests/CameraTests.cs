@@ -1,6 +1,7 @@
 using FlyCapture2;
 using FlyCapture2Managed;
 using System;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using Xunit;
 
@@ -63,6 +64,11 @@ namespace Pepiniere.Tests
                     using (var error = Assert.Throws<FC2Exception>(call))
                         Assert.Contains("NotConnected", error.Message);
                 }
+
+                // Caught and never disposed, the error lets its native copy go when it is finalized.
+                var undisposed = Assert.Throws<FC2Exception>(() => camera.WriteRegister(0x614, 1));
+                typeof(FC2Exception).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(undisposed, null);
+                Assert.True(Pointer.Unbox(typeof(FC2Exception).GetField("m_pError", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(undisposed)) == null);
             }
         }
 

@@ -83,6 +83,12 @@ namespace Pepiniere.Tests
             Assert.False(result.Mask[new Point(0, 0)]);
             Assert.Equal(200, result.CalibrationImage[Center(0, 0)]);
             Assert.All(result.Plate.Containers, c => Assert.InRange(c.Contour.Count, 40, 100));
+
+            // One container short: the calibration fails, and the 44 found still go each to its own line.
+            var missing = Tray();
+            Draw(missing, Center(5, 6), Radius, 0);
+            Assert.False(analyser.FindContainers(missing, 45, 6).Success);
+            AssertLines(analyser, new[] { 8, 7, 8, 7, 8, 6 });
         }
 
         [Fact]

@@ -95,13 +95,14 @@ namespace NORVARO.Pepiniere.Process.Processing
                 int heightLigne = source.Height / numLine;
                 circles = circles.Where(x => x.Area.Width < desiredMaxSize && x.Area.Height < desiredMaxSize && x.Area.Width > desiredMinSize && x.Area.Height > desiredMinSize).ToList();
                 lines = SplitByLine(circles, heightLigne, numLine);
-                test = true;
+                test = circles.Count == maxContainer;
+                count--;
             }
             CalibrationResult = new CalibrationResult(circles, lines)
             {
                 Mask = mask,
                 CalibrationImage = grayImg,
-                Success = count > 0,
+                Success = test,
             };
             return CalibrationResult;
         }
@@ -113,7 +114,7 @@ namespace NORVARO.Pepiniere.Process.Processing
             double circlePerLine = (double)countCircle / numLine;
             IEnumerable<Contour<bool>> NextLine(int noLine)
             {
-                int skipCount = (int)(BiggestLineFirst ? Math.Ceiling(circlePerLine * noLine) : Math.Floor(circlePerLine * noLine));
+                int skipCount = (int)((noLine + (BiggestLineFirst ? 1 : 0)) / 2 * Math.Ceiling(circlePerLine) + (noLine + (BiggestLineFirst ? 0 : 1)) / 2 * Math.Floor(circlePerLine));
                 int takeCount = (int)(noLine % 2 == (BiggestLineFirst ? 0 : 1) ? Math.Ceiling(circlePerLine) : Math.Floor(circlePerLine));
                 return circles.Skip(skipCount).Take(takeCount);
             }
@@ -157,8 +158,9 @@ namespace NORVARO.Pepiniere.Process.Processing
         public AnalyserResult FindSeed(Image<byte> img)
         {
             var result = CalibrationResult;
-            img = img.Clone();
-            img = img.RotateFlip(Rotation);
+            var clone = img.Clone();
+            img = clone.RotateFlip(Rotation);
+            clone.Dispose();
             byte WHITE = Pixels.White.GetGrayTone();
             img.ApplyFilter((px, pt) => (byte)(255 - Math.Abs(px - CalibrationResult.CalibrationImage[pt])));
             img.ApplyFilter((px, pt) => CalibrationResult.Mask[pt] ? px : WHITE);
@@ -175,7 +177,7 @@ namespace NORVARO.Pepiniere.Process.Processing
                         Area = container.Area
                     };
                     plate.Containers.Add(realContainer);
-                    var imgContainer = (ImageProxy<byte>)img[container.Area].ToImage();
+                    var imgContainer = img[container.Area].ToImage();
                     if (ContainerAreCircles)
                     {
                         PointF center = new PointF(imgContainer.Width / 2, imgContainer.Height / 2);
@@ -188,10 +190,12 @@ namespace NORVARO.Pepiniere.Process.Processing
                     }
                     var seedContours = ContourRecognition.AnalyseLargeImage(imgContainer, (bgr) => bgr < ThresholdSeed, ContourRecognitionPointKeep.All, ConnexMatching.Match8ConnexSelector);
                     realContainer.PossibleSeeds.AddRange(seedContours.Select(x=>new Data.Seed(x.Points)));
+                    imgContainer.Dispose();
                     line.Containers.Add(realContainer);
                 }
                 plate.Lines.Add(line);
             }
+            img.Dispose();
             return new AnalyserResult
             {
                 Plate = plate
