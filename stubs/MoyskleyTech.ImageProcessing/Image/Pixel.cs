@@ -1,4 +1,4 @@
-// Stand-in for MoyskleyTech.ImageProcessing (served by no registry): written from the calls of 003_Process and 002_NORVAROPepiniere.
+// Stand-in for MoyskleyTech.ImageProcessing (served by no registry): written from the calls of NORVARO.Pepiniere.Process and NORVARO.Pepiniere.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

@@ -1,4 +1,4 @@
-// Stand-in for MoyskleyTech.ImageProcessing (served by no registry): written from the calls of 003_Process.
+// Stand-in for MoyskleyTech.ImageProcessing (served by no registry): written from the calls of NORVARO.Pepiniere.Process.
 using MoyskleyTech.ImageProcessing.Image;
 
 namespace MoyskleyTech.ImageProcessing.Recognition
