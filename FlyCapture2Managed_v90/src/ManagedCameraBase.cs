@@ -53,7 +53,7 @@ namespace FlyCapture2Managed
         /// <param name="otherCamera">Underlying camera object.</param>
         public void SetCamera(System.IntPtr otherCamera)
         {
-            m_pNativeCamBase = (FlyCapture2.CameraBase*)(void*)(otherCamera);
+            m_pNativeCamBase = (FlyCapture2.CameraBase*)otherCamera;
             m_isLocal = false;
         }
 
@@ -136,7 +136,7 @@ namespace FlyCapture2Managed
         /// <returns>Register value as a string.</returns>
         public static string GetRegisterString(uint registerVal)
         {
-            return new string((sbyte*)Utilities.RegisterToString(registerVal));
+            return new string(Utilities.RegisterToString(registerVal));
         }
 
         /// <summary>

@@ -266,8 +266,7 @@ namespace FlyCapture2Managed
         [return: MarshalAs(UnmanagedType.U1)]
         internal unsafe bool IsNativeImageValid()
         {
-            bool result = m_pImage == null ? false : true;
-            return result;
+            return m_pImage != null;
         }
 
         /// <summary>

@@ -9,8 +9,7 @@ namespace NORVARO.Pepiniere.Helper
     {
         public static UIElement Clone(this UIElement el)
         {
-            string serializedXML = Serialize(el);
-            return DeserializeUIElement(serializedXML);
+            return DeserializeUIElement(Serialize(el));
         }
 
         static UIElement DeserializeUIElement(this string str)
@@ -18,8 +17,7 @@ namespace NORVARO.Pepiniere.Helper
             using (StringReader sr = new StringReader(str))
             using (XmlReader xmlReader = XmlReader.Create(sr))
             {
-                UIElement res = (UIElement)XamlReader.Load(xmlReader);
-                return res;
+                return (UIElement)XamlReader.Load(xmlReader);
             }
         }
 

@@ -157,7 +157,6 @@ namespace NORVARO.Pepiniere.Process.Processing
         /// <returns></returns>
         public AnalyserResult FindSeed(Image<byte> img)
         {
-            var result = CalibrationResult;
             var clone = img.Clone();
             img = clone.RotateFlip(Rotation);
             clone.Dispose();
@@ -165,7 +164,7 @@ namespace NORVARO.Pepiniere.Process.Processing
             img.ApplyFilter((px, pt) => (byte)(255 - Math.Abs(px - CalibrationResult.CalibrationImage[pt])));
             img.ApplyFilter((px, pt) => CalibrationResult.Mask[pt] ? px : WHITE);
             var plate = new Plate();
-            var preAnalyse = result.Plate;
+            var preAnalyse = CalibrationResult.Plate;
             foreach (var analyseLine in preAnalyse.Lines)
             {
                 var line = new ContainerLine();
