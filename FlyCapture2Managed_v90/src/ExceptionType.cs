@@ -32,15 +32,15 @@ namespace FlyCapture2Managed
         /// <summary>
         /// Initializes a new instance of the <see cref="FC2Exception"/> class.
         /// </summary>
-        /// <param name="string">The error string message.</param>
+        /// <param name="message">The error string message.</param>
         /// <param name="exception">The inner exception.</param>
-        public FC2Exception(string @string, Exception exception) : base(@string, exception) { }
+        public FC2Exception(string message, Exception exception) : base(message, exception) { }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="FC2Exception"/> class.
         /// </summary>
-        /// <param name="string">The error string message.</param>
-        public FC2Exception(string @string) : base(@string) { }
+        /// <param name="message">The error string message.</param>
+        public FC2Exception(string message) : base(message) { }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="FC2Exception"/> class.

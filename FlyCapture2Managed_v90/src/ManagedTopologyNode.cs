@@ -140,14 +140,14 @@ namespace FlyCapture2Managed
             return (PortType)portType;
         }
 
-        internal static FlyCapture2.TopologyNode.NodeType TranslateNodeType(NodeType portType)
+        internal static FlyCapture2.TopologyNode.NodeType TranslateNodeType(NodeType nodeType)
         {
-            return (FlyCapture2.TopologyNode.NodeType)portType;
+            return (FlyCapture2.TopologyNode.NodeType)nodeType;
         }
 
-        internal static NodeType TranslateNodeType(FlyCapture2.TopologyNode.NodeType portType)
+        internal static NodeType TranslateNodeType(FlyCapture2.TopologyNode.NodeType nodeType)
         {
-            return (NodeType)portType;
+            return (NodeType)nodeType;
         }
 
         private List<ManagedTopologyNode> GetChildren()

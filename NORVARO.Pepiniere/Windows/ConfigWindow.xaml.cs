@@ -29,12 +29,12 @@ namespace NORVARO.Pepiniere.Windows
         {
             Config.SeedCategories.Add(new SeedConfiguration());
             Config.RefreshSeedCategories();
-            lvJoueur.InvalidateProperty(ItemsControl.ItemsSourceProperty);
+            lvSeedCategories.InvalidateProperty(ItemsControl.ItemsSourceProperty);
         }
 
         private void btnRemoveSeed(object sender, RoutedEventArgs e)
         {
-            var item = ((SeedConfiguration)lvJoueur.SelectedItem);
+            var item = (SeedConfiguration)lvSeedCategories.SelectedItem;
             if (item != null)
                 if (MessageBox.Show("Voulez-vous vraiment supprimer:" + item.Name + "?", "Suppression", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                     Config.SeedCategories.Remove(item);

@@ -85,24 +85,24 @@ namespace NORVARO.Pepiniere.Process.Processing
             Image<bool> mask = source.ToImage(px => px > seuil).RotateFlip(Rotation);
             List<Contour<bool>> circles = null;
             List<List<Contour<bool>>> lines = null;
-            bool test = false;
+            bool success = false;
             int count = 4;
             int desiredMaxSize = (int)(source.Height / numLine * 1.9);
             int desiredMinSize = (int)(source.Height / numLine * 0.5);
-            while (!test && count > 0)
+            while (!success && count > 0)
             {
                 circles = ContourRecognition.AnalyseLargeImage<bool>(mask, self => self, ContourRecognitionPointKeep.BiggestOnly, ConnexMatching.Match8ConnexSelector);
                 int heightLigne = source.Height / numLine;
                 circles = circles.Where(x => x.Area.Width < desiredMaxSize && x.Area.Height < desiredMaxSize && x.Area.Width > desiredMinSize && x.Area.Height > desiredMinSize).ToList();
                 lines = SplitByLine(circles, heightLigne, numLine);
-                test = circles.Count == maxContainer;
+                success = circles.Count == maxContainer;
                 count--;
             }
             CalibrationResult = new CalibrationResult(circles, lines)
             {
                 Mask = mask,
                 CalibrationImage = grayImg,
-                Success = test,
+                Success = success,
             };
             return CalibrationResult;
         }
@@ -187,7 +187,7 @@ namespace NORVARO.Pepiniere.Process.Processing
                             return dx * dx + dy * dy > CircleMax ? WHITE : px;
                         });
                     }
-                    var seedContours = ContourRecognition.AnalyseLargeImage(imgContainer, (bgr) => bgr < ThresholdSeed, ContourRecognitionPointKeep.All, ConnexMatching.Match8ConnexSelector);
+                    var seedContours = ContourRecognition.AnalyseLargeImage(imgContainer, (px) => px < ThresholdSeed, ContourRecognitionPointKeep.All, ConnexMatching.Match8ConnexSelector);
                     realContainer.PossibleSeeds.AddRange(seedContours.Select(x=>new Data.Seed(x.Points)));
                     imgContainer.Dispose();
                     line.Containers.Add(realContainer);

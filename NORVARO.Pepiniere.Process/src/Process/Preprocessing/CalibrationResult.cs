@@ -42,23 +42,23 @@ namespace NORVARO.Pepiniere.Process.Preprocessing
             Dictionary<Contour<bool>, Container> dict = new Dictionary<Contour<bool>, Container>();
             foreach (var c in circles)
             {
-                var Container = new Container()
+                var container = new Container()
                 {
                     Contour = c.Points.ToList(),
                     Area = c.Area
                 };
-                dict[c] = Container;
-                plate.Containers.Add(Container);
+                dict[c] = container;
+                plate.Containers.Add(container);
             }
             foreach (var ligne in lines)
             {
-                var ContainerLine = new Data.ContainerLine();
+                var containerLine = new Data.ContainerLine();
                 foreach (var circle in ligne)
                 {
                     var container = dict[circle];
-                    ContainerLine.Containers.Add(container);
+                    containerLine.Containers.Add(container);
                 }
-                plate.Lines.Add(ContainerLine);
+                plate.Lines.Add(containerLine);
             }
         }
     }
