@@ -1,4 +1,4 @@
-namespace b {
+namespace CrtImplementationDetails {
     [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 8)]
     [Microsoft.VisualC.DebugInfoInPDB]
     [Microsoft.VisualC.MiscellaneousBits(64)]
