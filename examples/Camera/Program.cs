@@ -12,7 +12,7 @@ namespace NORVARO.Pepiniere.Examples.Camera
         private static void Main()
         {
             // Native memory of a CameraBase's size: the stand-in SDK makes it a simulated camera.
-            IntPtr nativeCamera = Marshal.AllocHGlobal(16);
+            IntPtr nativeCamera = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(FlyCapture2.CameraBase)));
             using (var camera = new ManagedCamera())
             {
                 camera.SetCamera(nativeCamera);
